@@ -80,6 +80,8 @@ namespace FoxBoard
 			// 
 			// statusStrip1
 			// 
+			this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.LblInfo});
 			this.statusStrip1.Location = new System.Drawing.Point(0, 411);
 			this.statusStrip1.Name = "statusStrip1";
 			this.statusStrip1.Padding = new System.Windows.Forms.Padding(1, 0, 16, 0);

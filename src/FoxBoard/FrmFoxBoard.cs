@@ -5,6 +5,7 @@ namespace FoxBoard
 	public partial class FrmFoxBoard : Form
 	{
 		private readonly Pref pref;
+		private readonly CaptureImage fox_cell, fox_wall, fox_box_1, fox_box_2, fox_box_4, fox_box_5, boardLeft;
 		
 		public FrmFoxBoard()
 		{
@@ -33,7 +34,7 @@ namespace FoxBoard
 			// initialize fox resource
 			static CaptureImage GetRes(Bitmap bmp)
 			{
-				var simg = new CaptureImage(bmp.GetHbitmap());
+				var simg = new CaptureImage((long)bmp.GetHbitmap());
 				simg.ToGray();
 				return simg;
 			}
@@ -90,7 +91,7 @@ namespace FoxBoard
 		{
 			try
 			{
-				using var capture = new Capture(this.Handle);
+				using var capture = new Capture((long)this.Handle);
 				using var target = await Common.GetRealtimeImage(capture);
 				if (target == null)
 					return;

@@ -15,4 +15,16 @@ namespace FoxBoard
             Application.Run(new FrmTresureScan());
         }
     }
+
+    /// <summary>
+    ///  The start-up settings that .NET 6 and later generate; written here for .NET Framework.
+    /// </summary>
+    internal static class ApplicationConfiguration
+    {
+        public static void Initialize()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+        }
+    }
 }

@@ -4,12 +4,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GameCapture;
+using Point = System.Drawing.Point;
 
 namespace FoxBoard
 {
     public partial class FrmTresureScan : Form
     {
         readonly Pref ppref;
+        readonly CaptureImage trCheck;
         IContainer? components;
         ComboBox CmbCategory = null!;
         Button CmdScan = null!;
@@ -100,6 +102,7 @@ namespace FoxBoard
         partial class TresureMap : IDisposable
         {
             public Bitmap? Resource;
+            public CaptureImage? Image;
             /// <summary>
             /// The template is rescaled by this factor once, when it is first cached.
             /// </summary>
