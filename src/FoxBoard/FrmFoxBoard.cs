@@ -110,7 +110,10 @@ namespace FoxBoard
 				// The board area sits at a fixed offset from the best boardLeft match.
 				using var trim = target.Trim(minMax.maxLoc.X + 93, minMax.maxLoc.Y - 71, 352, 354);
 				if (trim == null)
+				{
+					LblInfo.Text = "認識できませんでした";
 					return;
+				}
 
 				// マス情報とハコを取得
 				var (cell_xMin, cell_cSpan, cell_yMin) = (0, 0, 0);
