@@ -106,9 +106,11 @@ namespace FoxBoard.Tests
         [Fact]
         public void GetUiSizeReadsTheGameConfig()
         {
-            var dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "My Games", "FINAL FANTASY XIV - A Realm Reborn");
+            var games = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "My Games");
+            var dir = Path.Combine(games, "FINAL FANTASY XIV - A Realm Reborn");
             var cfg = Path.Combine(dir, "FFXIV.cfg");
             Assert.False(File.Exists(cfg), "a real game config is in the way");
+            var made = new[] { games, dir }.Where(d => !Directory.Exists(d)).Reverse().ToArray();
             Directory.CreateDirectory(dir);
             try
             {
@@ -117,7 +119,9 @@ namespace FoxBoard.Tests
             }
             finally
             {
-                Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "My Games"), true);
+                File.Delete(cfg);
+                foreach (var d in made)
+                    Directory.Delete(d);
             }
             Assert.Equal((0, 0), Common.GetUiSize());
         }
