@@ -133,8 +133,11 @@ namespace FoxBoard
 					cell_yMin = cell_rects.Min(r => r.Y);
 					int cell_xMax = cell_rects.Max(r => r.X);
 					// The board is six columns wide, so the leftmost and rightmost cells are five
-					// spans apart; for example, xMin 10 and xMax 310 give a span of 60.
+					// spans apart; for example, xMin 10 and xMax 310 give a span of 60. Cells in one
+					// column give no span to map by, so the next threshold is tried.
 					cell_cSpan = (cell_xMax - cell_xMin) / 5;
+					if (cell_cSpan == 0)
+						continue;
 					Func<Rect, int> mapper = rect =>
 					{
 						int xPos = (rect.X - cell_xMin) / cell_cSpan;

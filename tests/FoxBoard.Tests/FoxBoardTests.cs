@@ -127,6 +127,16 @@ namespace FoxBoard.Tests
                 Ui.Pump(() => info.Text.Length > 0);
                 Assert.Equal("認識できませんでした", info.Text);
             }
+
+            // Cells found in one column only give no span to map them by: the reading fails, with no error.
+            using (var column = Ui.ShowScreen(parts.Where((p, i) => i == 0 || (i - 1) % 6 == 0 || new[] { 9, 12, 20, 23, 27 }.Contains(i - 1)).ToArray()))
+            {
+                var info = Ui.Get<ToolStripStatusLabel>(form, "LblInfo");
+                info.Text = string.Empty;
+                Ui.Get<Button>(form, "CmdScanWall").PerformClick();
+                Ui.Pump(() => info.Text.Length > 0);
+                Assert.Equal("認識できませんでした", info.Text);
+            }
         }
 
         [Fact]
