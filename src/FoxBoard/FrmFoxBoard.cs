@@ -79,6 +79,7 @@ namespace FoxBoard
 			fox_box_2?.Dispose();
 			fox_box_4?.Dispose();
 			fox_box_5?.Dispose();
+			boardLeft?.Dispose();
 		}
 
 		private void ShowMat(Bitmap bmp)
