@@ -338,7 +338,9 @@ namespace FoxBoard
 
         private void CmdCopy_Click(object sender, EventArgs e)
         {
-            Clipboard.SetText(TxtScanResult.Text);
+            // Clipboard.SetText refuses an empty string, which the result is while a scan runs.
+            if (TxtScanResult.Text.Length > 0)
+                Clipboard.SetText(TxtScanResult.Text);
         }
 
         protected override void Dispose(bool disposing)

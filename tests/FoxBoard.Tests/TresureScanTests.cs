@@ -41,6 +41,8 @@ namespace FoxBoard.Tests
             using var screen = Ui.ShowScreen((Resource.g15_3, 700, 500), (Resource.trCheck, 777, 564));
             var text = Ui.Get<TextBox>(form, "TxtScanResult");
             Ui.Get<Button>(form, "CmdScan").PerformClick();
+            // While the scan runs the result is empty: there is nothing to copy yet.
+            Ui.Get<Button>(form, "CmdCopy").PerformClick();
             Ui.Pump(() => text.Text.Length > 0);
             Assert.Matches($"^\\d+% {Resource.MAP_Elpis} ③ \\(16.8, 31\\)$", text.Text);
             Assert.NotNull(Ui.Get<PictureBox>(form, "PicAnalyze").Image);
