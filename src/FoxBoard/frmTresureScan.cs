@@ -199,7 +199,7 @@ namespace FoxBoard
 
             try
             {
-                var capture = new Capture((long)this.Handle);
+                using var capture = new Capture((long)this.Handle);
                 var src0 = await Common.GetRealtimeImage(capture);
                 capture.Dispose();
                 if (src0 == null)
