@@ -161,8 +161,9 @@ namespace FoxBoard
             // then half the icon size is subtracted so the icon is centred. Example: (11.8, 33.1)
             // * 12.45 = (146.91, 412.10), minus the offset gives (115.99, 375.0).
             var v = Common.Mul(tr.Point, tr.Overview.Scale);
-            var vv = Common.Sub(Common.Sub(v, tr.Overview.Offset), Resource.trCheck.Width / 2, Resource.trCheck.Height / 2);
-            g.DrawImage(Resource.trCheck, vv);
+            using var mark = Resource.trCheck;
+            var vv = Common.Sub(Common.Sub(v, tr.Overview.Offset), mark.Width / 2, mark.Height / 2);
+            g.DrawImage(mark, vv);
             return img;
         }
 
