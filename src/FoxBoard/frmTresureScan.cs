@@ -150,7 +150,7 @@ namespace FoxBoard
             return img;
         }
 
-        private static Image? df(TresureMap tr)
+        private static Image? DrawOverview(TresureMap tr)
         {
             if (tr.Overview.Image == null) return null;
             // Drawing happens on a copy, so the static overview bitmap stays unmarked.
@@ -286,7 +286,7 @@ namespace FoxBoard
 
                         // The old overview is released before a new one is assigned.
                         PicMap.Image?.Dispose();
-                        PicMap.Image = df(rc);
+                        PicMap.Image = DrawOverview(rc);
                         PicMap.Visible = true;
                     }
                 }
