@@ -202,7 +202,7 @@ namespace FoxBoard
             return t;
         }
 
-        public static void OpenFolder(string url)
+        public static void OpenUrl(string url)
         {
             // Anything that is not an https URL is ignored without error.
             if (url.StartsWith("https://"))

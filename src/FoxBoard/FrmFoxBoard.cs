@@ -185,17 +185,17 @@ namespace FoxBoard
 
 		private void CmdDownloadPage_Click(object sender, EventArgs e)
 		{
-			Common.OpenFolder((string)((ToolStripMenuItem)sender).Tag);
+			Common.OpenUrl((string)((ToolStripMenuItem)sender).Tag);
 		}
 
 		private void CmdAmazon_Click(object sender, EventArgs e)
 		{
-			Common.OpenFolder((string)((ToolStripMenuItem)sender).Tag);
+			Common.OpenUrl((string)((ToolStripMenuItem)sender).Tag);
 		}
 
 		private void CmdTwitter_Click(object sender, EventArgs e)
 		{
-			Common.OpenFolder((string)((ToolStripMenuItem)sender).Tag);
+			Common.OpenUrl((string)((ToolStripMenuItem)sender).Tag);
 
 		}
 
