@@ -13,10 +13,10 @@ namespace FoxBoard
         /// <summary>
         /// https://stackoverflow.com/questions/1022492/outline-text-in-gdi/1022706
         /// </summary>
-        public static void DrawOutlineString(this System.Drawing.Graphics g, string text, FontFamily ff, PointF pos, float emiSize, int alpha, Color fore, Color edge)
+        public static void DrawOutlineString(this System.Drawing.Graphics g, string text, FontFamily ff, PointF pos, float emSize, int alpha, Color fore, Color edge)
         {
             using var path = new GraphicsPath();
-            path.AddString(text, ff, 0, emiSize, pos, StringFormat.GenericDefault);
+            path.AddString(text, ff, 0, emSize, pos, StringFormat.GenericDefault);
             // The order matters. The wide fore pen goes first, the fill then covers its inner
             // half, and the narrow edge pen is drawn last so it stays on top.
             using (var pen = new Pen(Color.FromArgb(alpha, fore), 4)) // with twice the line width, since half will be outside.
@@ -70,7 +70,7 @@ namespace FoxBoard
             return chkTopMost;
         }
 
-        public static Icon MakeIconFromBmpFile(System.Drawing.Bitmap src)
+        public static Icon MakeIconFromBitmap(System.Drawing.Bitmap src)
         {
             // Icon.FromHandle does not take ownership, so disposing the Icon leaves the HICON from
             // GetHicon alive.

@@ -11,7 +11,7 @@ namespace FoxBoard
 		{
 			pref = Pref.Load();
             this.InitializeComponent();
-			Icon = Common.MakeIconFromBmpFile(Resource.fox);
+			Icon = Common.MakeIconFromBitmap(Resource.fox);
 			Common.AddStatusTopMost(this, statusStrip1, "常に最前面", pref.IsTopMost, v => { pref.IsTopMost = v; }, null, "チェックを付けることで他のウインドウよりも全面に表示されます");
 			UctlFoxBoard.OnChangePattarn += (pats, count) => 
 			{

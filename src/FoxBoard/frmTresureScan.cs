@@ -138,7 +138,7 @@ namespace FoxBoard
             ppref = FoxBoard.Pref.Load();
 
             InitializeComponent();
-            this.Icon = Common.MakeIconFromBmpFile(Resource.trCheck);
+            this.Icon = Common.MakeIconFromBitmap(Resource.trCheck);
             // This is the gray template used to find the open map on screen.
             this.trCheck = GetRes(Resource.trCheck);
             this.TxtScanResult.Text = Resource.SCANTEXT;
