@@ -63,8 +63,8 @@ namespace FoxBoard
 
 		private void FrmFoxBoard_Load(object sender, EventArgs e)
 		{
-			var high = Common.GetUiSize();
-			this.CmbHighScale.SelectedIndex = high.Item2;
+			var uiSize = Common.GetUiSize();
+			this.CmbHighScale.SelectedIndex = uiSize.highScaleIndex;
 			this.CmbHudScale.SelectedIndex = pref.HudSize;
 			LblInfo.Text = string.Empty;
 		}

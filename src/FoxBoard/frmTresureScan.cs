@@ -178,8 +178,8 @@ namespace FoxBoard
             }, null, "チェックを付けることで他のウインドウよりも全面に表示されます");
 
             var uiSize = Common.GetUiSize();
-            // Item2 is used as an index and must be within the four scale items.
-            this.CmbHighScale.SelectedIndex = uiSize.Item2;
+            // highScaleIndex is used as an index and must be within the four scale items.
+            this.CmbHighScale.SelectedIndex = uiSize.highScaleIndex;
             // HudSize is an index into the ten HUD items (0 = 200%, 9 = 60%).
             this.CmbHudScale.SelectedIndex = Pref.HudSize;
         }
