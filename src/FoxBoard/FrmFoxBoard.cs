@@ -100,8 +100,7 @@ namespace FoxBoard
 				// Shrinking by the HUD scale brings the capture back to the size the templates
 				// were made at.
 				target.Rescale(1f / Common.SelectHudScale(this.CmbHudScale.SelectedIndex, this.CmbHighScale.SelectedIndex, target.Size()));
-				var hbitmap = (IntPtr)target.GetHBitmap();
-				this.ShowMat(Image.FromHbitmap(hbitmap));
+				this.ShowMat(Image.FromHbitmap((IntPtr)target.GetHBitmap()));
 				// The templates were converted to gray when loaded, so the capture must be gray
 				// too. The color preview is taken first.
 				target.ToGray();

@@ -272,8 +272,7 @@ namespace FoxBoard
                     if (rc == null)
                     {
                         // 失敗したので切り出したもの
-                        var h2 = (IntPtr)src.GetHBitmap();
-                        ShowMat( Image.FromHbitmap(h2));
+                        ShowMat(Image.FromHbitmap((IntPtr)src.GetHBitmap()));
                         TxtScanResult.Text = Resource.ANALYSIS_FAILED;
                     }
                     else
