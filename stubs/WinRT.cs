@@ -1,6 +1,6 @@
 // Stand-in for the C#/WinRT runtime (package not served here): only the types and members that
 // the GameCapture projection files name. There is no Windows Runtime or COM on this platform, so
-// the marshalers are not available; no job of the program calls them.
+// the marshalers are not available; nothing in the program calls them.
 using System;
 
 namespace WinRT
