@@ -30,7 +30,7 @@ namespace GameCapture
             width = bmp.Width;
             height = bmp.Height;
             channels = 3;
-            data = new float[width * height * 3];
+            data = new float[width * height * channels];
             var bd = bmp.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
             var row = new byte[width * 3];
             for (int y = 0; y < height; y++)
