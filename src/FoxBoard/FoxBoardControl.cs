@@ -148,7 +148,7 @@ namespace FoxBoard
         }
 
         /// <summary>The value of each unknown cell; null for entered cells and when no candidate is left.</summary>
-        internal double?[] Values() => Enumerable.Range(0, 36).Select(i =>
+        internal double?[] Values() => Enumerable.Range(0, entries.Length).Select(i =>
         {
             if (entries[i] != Entry.Unknown || candidates.Length == 0)
                 return (double?)null;
@@ -157,7 +157,7 @@ namespace FoxBoard
         }).ToArray();
 
         /// <summary>The cells that every candidate covers with the sword or the 2x2.</summary>
-        internal bool[] Certain() => Enumerable.Range(0, 36)
+        internal bool[] Certain() => Enumerable.Range(0, entries.Length)
             .Select(i => candidates.Length > 0 && candidates.All(c => ((c.Sword | c.Box) & 1L << i) != 0)).ToArray();
 
         Rectangle CellRect(int i)
@@ -169,7 +169,7 @@ namespace FoxBoard
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            int i = Enumerable.Range(0, 36).Where(c => CellRect(c).Contains(e.Location)).DefaultIfEmpty(-1).First();
+            int i = Enumerable.Range(0, entries.Length).Where(c => CellRect(c).Contains(e.Location)).DefaultIfEmpty(-1).First();
             if (i < 0 || (e.Button != MouseButtons.Left && e.Button != MouseButtons.Right))
                 return;
             entries[i] = e.Button == MouseButtons.Left ? (Entry)(((int)entries[i] + 1) % 7) : Entry.Unknown;
@@ -185,7 +185,7 @@ namespace FoxBoard
             var best = values.Max() ?? 0;
             using var font = new Font(FontFamily.GenericSansSerif, 10);
             using var frame = new Pen(Color.Red, 3);
-            for (int i = 0; i < 36; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
                 var rect = CellRect(i);
                 var tile = entries[i] switch
